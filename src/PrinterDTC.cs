@@ -49,7 +49,7 @@ namespace Plugins.DTC
         /// </summary>
         string sInsertCardCommand = Convert.ToChar(27).ToString() + Convert.ToChar(0) + Convert.ToChar(2) + "S1";
         string sEjectCardCommand = Convert.ToChar(27).ToString() + Convert.ToChar(0) + Convert.ToChar(2) + "E1";
-        string sProxmityCardCommand = Convert.ToChar(27).ToString() + Convert.ToChar(0) + Convert.ToChar(2) + "P1";
+        string sProximityCardCommand = Convert.ToChar(27).ToString() + Convert.ToChar(0) + Convert.ToChar(2) + "P1";
         string sInitCommand = Convert.ToChar(27).ToString() + Convert.ToChar(0) + Convert.ToChar(2) + "i";
         /// <summary>
         /// Returns a new array per call, in order: move the card to the station first, then

@@ -84,15 +84,15 @@ namespace Plugins.DTC
             // false and PrinterName stays empty.
             foreach (string p in PrinterSettings.InstalledPrinters)
             {
-                PrinterSettings pk = new PrinterSettings();
+                PrinterSettings settings = new PrinterSettings();
                 if (p.Contains(PRINTER_NAME))
                 {
-                    pk.PrinterName = p;
+                    settings.PrinterName = p;
                     // The printer is treated as installed only if PrinterSettings accepts the
                     // matched name.
-                    isInstalled = pk.IsValid;
-                    printerName = pk.PrinterName;
-                    pk = null;
+                    isInstalled = settings.IsValid;
+                    printerName = settings.PrinterName;
+                    settings = null;
                     break;
                 }
             }
