@@ -28,7 +28,7 @@ namespace Plugins.DTC
                  Convert.ToChar(27).ToString()
                 + Convert.ToChar(0)
                 + Convert.ToChar(2)
-                + Convert.ToChar("M")
+                + "M"
                 + Convert.ToChar(((int)track).ToString())
                 + command
                 + Convert.ToChar(0)
@@ -57,8 +57,7 @@ namespace Plugins.DTC
         /// </summary>
         public string[] SendToSmartCard()
         {
-            string[] s = { sInsertCardCommand, sInitCommand };
-            return s;
+            return new[] { sInsertCardCommand, sInitCommand };
         }
         public string EjectCard()
         {
