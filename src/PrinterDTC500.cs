@@ -98,7 +98,6 @@ namespace Plugins.DTC
         }
         #endregion
 
-        #region Partial
         public bool IsValid { get { return isInstalled; } }
 
         /// <summary>
@@ -109,6 +108,5 @@ namespace Plugins.DTC
         {
             return printerName.Contains(PRINTER_NAME);
         }
-        #endregion
     }
 }
